@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Runtime.Serialization;
 
 using PELDEBEX.ServerCluster.Object;
+using PropertyNames = PELDEBEX.ServerCluster.Calendar.Constants.CalendarCategoryConstants;
 
 namespace PELDEBEX.ServerCluster.Calendar
 {

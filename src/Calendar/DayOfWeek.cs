@@ -9,6 +9,7 @@ namespace PELDEBEX.ServerCluster.Calendar
     [Flags]
     public enum DayOfWeek
     {
+        None = 0,
         Sunday = 1, // 0000 0001
         Monday = 2, // 0000 0010
         Tuesday = 4, // 0000 0100
