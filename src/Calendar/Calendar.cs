@@ -436,6 +436,8 @@ namespace PELDEBEX.ServerCluster.Calendar
             OwnerId = calendarUser.OwnerId;
             Timestamp = calendarUser.Timestamp;
             Version = calendarUser.Version;
+            IndexUpdate = calendarUser.IndexUpdate;
+            ModifiedOn = calendarUser.ModifiedOn;
         }
         #endregion
 
@@ -488,9 +490,8 @@ namespace PELDEBEX.ServerCluster.Calendar
         {
             if (obj == null)
                 return false;
-            // This goes through the (Calendar, object) operator overload and not through a
-            // reference check; a null obj has already returned above.
-            if (this == obj)
+            // A reference check: the (Calendar, object) operator would call back into this method.
+            if (ReferenceEquals(this, obj))
                 return true;
             if (obj.GetType() != typeof(Calendar))
                 return false;

@@ -52,10 +52,10 @@ namespace PELDEBEX.ServerCluster.Calendar
                 else
                 {
                     firstDateOfCurrentMonth = new DateTime(startDate.Year, startDate.Month, 1);
-                    // In weekday mode the current month only counts if its chosen weekday has not
-                    // passed startDate yet.
+                    // In weekday mode the current month only counts if its chosen weekday is not
+                    // before startDate's day.
                     DateTime day = GetConsistentDayInCurrentMonth(firstDateOfCurrentMonth);
-                    if (day >= startDate)
+                    if (day >= startDate.Date)
                     {
                         firstDateOfCurrentMonth = day;
                     }
