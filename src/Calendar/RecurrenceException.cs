@@ -58,9 +58,8 @@ namespace PELDEBEX.ServerCluster.Calendar
                 return false;
             }
 
-            // CalendarLong.Equals is called on the instance, so a null CalendarLong on this side
-            // throws here.
-            return CalendarLong.Equals(other.CalendarLong) &&
+            // CalendarLong goes through its null-safe == operator, as a deleted occurrence has none.
+            return CalendarLong == other.CalendarLong &&
                    Deleted.EqualTo(other.Deleted) &&
                    OriginalDate.EqualTo(other.OriginalDate);
         }

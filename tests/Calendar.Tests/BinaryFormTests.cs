@@ -41,6 +41,7 @@ namespace PELDEBEX.ServerCluster.Calendar.Tests
                 CalendarLong = new CalendarLong { Calendar = new Calendar { Subject = "Moved" }, BodyText = "moved" },
                 OriginalDate = new DateTime(2026, 1, 12)
             });
+            recurrence.RecurrenceExceptions.Add(new RecurrenceException { Deleted = true, OriginalDate = new DateTime(2026, 1, 19) });
             var original = new CalendarLong { Calendar = user, Recurrence = recurrence, TempLoc = "tmp", BodyText = "body" };
             original.Reminders.Add(new Reminder { Id = Guid.NewGuid(), CalendarId = user.Id, TimeBeforeStart = 15 });
 
