@@ -120,9 +120,7 @@ namespace PELDEBEX.ServerCluster.Calendar
                 result = (result * 397) ^ FileUploadArgs.GetObjectHashCode();
                 result = (result * 397) ^ ItemRelations.GetListHashCode();
                 result = (result * 397) ^ Recurrence.GetObjectHashCode();
-                // Reminders is hashed with GetObjectHashCode here, while ItemRelations uses
-                // GetListHashCode.
-                result = (result * 397) ^ Reminders.GetObjectHashCode();
+                result = (result * 397) ^ Reminders.GetListHashCode();
                 result = (result * 397) ^ TempLoc.GetObjectHashCode();
                 result = (result * 397) ^ BodyText.GetObjectHashCode();
                 result = (result * 397) ^ OpportunityId.GetHashCode();

@@ -163,8 +163,7 @@ namespace PELDEBEX.ServerCluster.Calendar
                 return false;
             }
 
-            // TimeZoneInfoId takes no part in equality or hashing, so two rules differing only in
-            // zone compare equal.
+            // TimeZoneInfoId takes part too, because the zone shifts the computed occurrences.
             return AllDay.EqualTo(other.AllDay) &&
                 DayOfMonth.EqualTo(other.DayOfMonth) &&
                 DayOfWeek.EqualTo(other.DayOfWeek) &&
@@ -177,6 +176,7 @@ namespace PELDEBEX.ServerCluster.Calendar
                 Id.EqualTo(other.Id) &&
                 StartTime.EqualTo(other.StartTime) &&
                 WeekOfMonth.EqualTo(other.WeekOfMonth) &&
+                TimeZoneInfoId.EqualTo(other.TimeZoneInfoId) &&
                 RecurrenceExceptions.EqualTo(other.RecurrenceExceptions);
         }
 
@@ -218,6 +218,7 @@ namespace PELDEBEX.ServerCluster.Calendar
             hashCode = Id.GetObjectHashCode(hashCode);
             hashCode = StartTime.GetObjectHashCode(hashCode);
             hashCode = WeekOfMonth.GetObjectHashCode(hashCode);
+            hashCode = TimeZoneInfoId.GetObjectHashCode(hashCode);
             hashCode = RecurrenceExceptions.GetObjectHashCode(hashCode);
             return hashCode;
         }
@@ -423,6 +424,7 @@ namespace PELDEBEX.ServerCluster.Calendar
             // their high bits.
             writer.Write((byte)DayOfMonth);
             writer.Write((byte)MonthOfYear);
+            writer.Write(TimeZoneInfoId);
             // Exceptions go last, after every fixed-size field.
             writer.Write(RecurrenceExceptions);
         }
@@ -446,6 +448,7 @@ namespace PELDEBEX.ServerCluster.Calendar
             AllDay = reader.ReadBoolean();
             DayOfMonth = reader.ReadByte();
             MonthOfYear = reader.ReadByte();
+            TimeZoneInfoId = reader.ReadString();
             RecurrenceExceptions = reader.ReadList<RecurrenceException>();
         }
         #endregion

@@ -34,7 +34,7 @@ namespace PELDEBEX.ServerCluster.Calendar.Tests
             {
                 Id = Guid.NewGuid(), RecurrenceFrequency = RecurrenceFrequency.Weekly, Periodicity = 1,
                 DayOfWeek = DayOfWeek.Monday, OccurrenceCount = 4, DayOfMonth = 5, MonthOfYear = 1,
-                StartTime = new DateTime(2026, 1, 5, 9, 0, 0, DateTimeKind.Utc)
+                StartTime = new DateTime(2026, 1, 5, 9, 0, 0, DateTimeKind.Utc), TimeZoneInfoId = "UTC"
             };
             recurrence.RecurrenceExceptions.Add(new RecurrenceException
             {
@@ -56,6 +56,7 @@ namespace PELDEBEX.ServerCluster.Calendar.Tests
             Assert.True(copiedUser.ItemNewIsRead);
             Assert.Equal(user.ItemNewTimestamp, copiedUser.ItemNewTimestamp);
             Assert.Equal(DateTimeKind.Utc, copy.Recurrence.StartTime.Kind);
+            Assert.Equal("UTC", copy.Recurrence.TimeZoneInfoId);
             Assert.Equal(stream.Length, stream.Position);
         }
 
