@@ -380,8 +380,7 @@ namespace PELDEBEX.ServerCluster.Calendar
         {
             // OriginalDate starts at the smallest value SQL Server datetime accepts and not at
             // DateTime.MinValue, which a SqlDateTime column rejects.
-            SqlDateTime min = SqlDateTime.MinValue;
-            OriginalDate = min.Value;
+            OriginalDate = SqlDateTime.MinValue.Value;
             VisualStatusId = -1;
             VisualLabelId = System.Guid.Empty;
             RecurrenceId = System.Guid.Empty;

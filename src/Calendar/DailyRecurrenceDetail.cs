@@ -31,13 +31,12 @@ namespace PELDEBEX.ServerCluster.Calendar
 
             if (!includeStartDate)
             {
-                var intermediate = m_recurrence.Periodicity;
                 // 判断是否超出边界
-                if(DateTime.MaxValue - startDate.Date < TimeSpan.FromDays(intermediate))
+                if(DateTime.MaxValue - startDate.Date < TimeSpan.FromDays(m_recurrence.Periodicity))
                     return null;
                 // With Periodicity 2 and a start on the 10th, the candidate becomes the 12th
                 // before the weekday filter.
-                nextDate = startDate.Date.AddDays(intermediate);
+                nextDate = startDate.Date.AddDays(m_recurrence.Periodicity);
             }
 
             // None and EveryDay place no weekday constraint, so the candidate is returned as it

@@ -205,7 +205,7 @@ namespace PELDEBEX.ServerCluster.Calendar
         {
             // The hash starts from the base object's hash and then mixes in the same fields Equals
             // compares.
-            int hashCode = (base.GetHashCode());
+            int hashCode = base.GetHashCode();
             hashCode = AllDay.GetObjectHashCode(hashCode);
             hashCode = DayOfMonth.GetObjectHashCode(hashCode);
             hashCode = DayOfWeek.GetObjectHashCode(hashCode);

@@ -91,7 +91,7 @@ namespace PELDEBEX.ServerCluster.Calendar
         /// </summary>
         public override int GetHashCode()
         {
-            int hashCode = (Deleted.GetObjectHashCode());
+            int hashCode = Deleted.GetObjectHashCode();
             hashCode = OriginalDate.GetObjectHashCode(hashCode);
             return hashCode;
         }
