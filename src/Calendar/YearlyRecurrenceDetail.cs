@@ -8,7 +8,7 @@ namespace PELDEBEX.ServerCluster.Calendar
     public class YearlyRecurrenceDetail : MonthlyRecurrenceDetail
     {
         /// <summary>
-        /// Construstor
+        /// Constructor
         /// </summary>
         /// <param name="recurrence"></param>
         public YearlyRecurrenceDetail(Recurrence recurrence) : base(recurrence)
@@ -47,7 +47,7 @@ namespace PELDEBEX.ServerCluster.Calendar
                 }
 
                 // Don't convert it to date, it doesn't make sense.
-                if (start.Year + m_recurrence.Periodicity > 9999)
+                if (start.Year + m_recurrence.Periodicity > DateTime.MaxValue.Year)
                 {
                     return null;
                 }
@@ -69,7 +69,7 @@ namespace PELDEBEX.ServerCluster.Calendar
             }
 
             // DateTime cannot go past year 9999, so null means there is no further occurrence.
-            if (start.Year + m_recurrence.Periodicity > 9999)
+            if (start.Year + m_recurrence.Periodicity > DateTime.MaxValue.Year)
             {
                 return null;
             }
