@@ -11,7 +11,7 @@ namespace PELDEBEX.ServerCluster.Calendar
         private readonly Recurrence m_recurrence;
 
         /// <summary>
-        /// contructor
+        /// Constructor
         /// </summary>
         /// <param name="recurrence"></param>
         public DailyRecurrenceDetail(Recurrence recurrence)

@@ -19,7 +19,7 @@ namespace PELDEBEX.ServerCluster.Calendar
         }
 
         /// <summary>
-        /// Get the next reccurence datetime
+        /// Get the next recurrence datetime
         /// </summary>
         /// <param name="startDate">start point to find out next day of week based on the existing pattern</param>
         /// <param name="includeStartDate">default false</param>
