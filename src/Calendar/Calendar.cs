@@ -416,9 +416,6 @@ namespace PELDEBEX.ServerCluster.Calendar
             MeetingStatus = calendarUser.MeetingStatus;
             Organizer = calendarUser.Organizer;
             OrganizerName = calendarUser.OrganizerName;
-            // The result of this comparison is discarded and the call changes no state;
-            // Participants is assigned further down.
-            EquatableUtils.IsListEqual(Participants, calendarUser.Participants);
             RecurrenceId = calendarUser.RecurrenceId;
             RecurrenceType = calendarUser.RecurrenceType;
             StartTime = calendarUser.StartTime;

@@ -78,7 +78,6 @@ namespace PELDEBEX.ServerCluster.Calendar
                    Recurrence == other.Recurrence &&
                    Reminders.IsListEqual(other.Reminders) &&
                    TempLoc == other.TempLoc &&
-                   BodyText == other.BodyText &&
                    OpportunityId == other.OpportunityId &&
                    NoteId == other.NoteId &&
                    TaskId == other.TaskId &&
